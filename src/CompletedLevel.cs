@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+// Прикрепить этот скрипт к объекту AnimationRightAnswer на Image Level Scene
+public class CompletedLevel : MonoBehaviour, IPointerClickHandler
+{
+    [SerializeField]
+    private GameObject reportPanel;
+    public static bool showRaitingQuestion = false;
+
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        // The rating panel opens at most once per run, because the flag is static. It also needs
+        // the game setting on and a level number that is a multiple of periodicityRatingQuestion.
+        // With the value 10, that means levels 10, 20 and 30.
+        if (!showRaitingQuestion && Game.Instance.ShowRaitingQuestion && Game.Instance.GetLevel().level % Config.periodicityRatingQuestion == 0)
+        {
+            showRaitingQuestion = true;
+            Params.Instance.RatePanel.SetActive(true);
+        }
+
+        DailyBonus.Instance.CheckBonusAvailable();
+        DailyBonus.Instance.CheckReward();
+        Interstatial.Instance.Show();
+        Audio.PlaySound("Click");
+    }
+}
