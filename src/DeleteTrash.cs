@@ -32,7 +32,7 @@ public class DeleteTrash : MonoBehaviour, IPointerClickHandler
             {
                 level.wordCells[cell.indexWordCell].indexKeybordCell = -1;
                 level.wordCells[cell.indexWordCell].letter = string.Empty;
-                Params.Instance.Word.transform.GetChild(cell.indexWordCell).GetComponentInChildren<Text>().text = string.Empty;
+                Game.SetWordLeter(cell.indexWordCell, string.Empty);
                 cell.indexWordCell = -1;
             }
         }

@@ -22,7 +22,7 @@ public class MissionPanel : MonoBehaviour
     /// Matches any non-word character, digit or underscore; these are stripped from the keyboard
     /// pool and shown as fixed cells in the answer.
     /// </summary>
-    private string pattern = @"\W|[0-9]|\_";
+    private string pattern = @"\W|[0-9]|_";
 
     void OnEnable()
     {

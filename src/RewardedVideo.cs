@@ -136,7 +136,7 @@ public class RewardedVideo : MonoBehaviour
             Achievements.Instance.UpdateProgress(AchievementType.RewardedVideo);
             level.rewarded_watch++;
             // The coins added come from the "WatchAds" price.
-            Game.Instance.SetGameCurrency(Game.Instance.GameCurrency + Prices.Instance.GetPrice("WatchAds"), play: true);
+            Game.Instance.SetGameCurrency(Game.Instance.GameCurrency + Prices.Instance.GetPrice("WatchAds"), save: true);
             // The event path is buy, then rewarded, then the viewedFrom key, then the image and
             // level ids.
             AppMetrica.Instance.ReportEvent("buy",

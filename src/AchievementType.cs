@@ -1,0 +1,6 @@
+public enum AchievementType
+{
+    RewardedVideo = 2,
+    OpenCell = 3,
+    Helps = 7
+}

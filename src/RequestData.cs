@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+[System.Serializable]
+public class RequestData
+{
+    public List<Level> Levels;
+}
