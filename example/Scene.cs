@@ -160,6 +160,7 @@ static class Scene
         Img("CloseShop", Go("TopPanel", shopBg)).AddComponent<CloseWindow>().closeObject = shop;
         GameObject buys = Go("Buys", shopBg);
         GameObject video = Video("Video", buys, "shop");
+        video.SetActive(false);
         GameObject survey = Btn("Survey", buys, pollfish.ShowSurvey);
         ShopPanel shopPanel = shop.AddComponent<ShopPanel>();
         shopPanel.rewardVideo = video.transform.Find("Price").gameObject;

@@ -20,6 +20,9 @@ public class NextLevel : MonoBehaviour, IPointerClickHandler
 
         foreach (var wordCell in level.wordCells)
         {
+            // Cells already right are skipped, as in OpenLetter; the hidden space cell of a two-row
+            // answer takes no text.
+            if (wordCell.letter == level.currectAnswer[wordCell.index].ToString().ToUpper()) continue;
             // Letters are written straight into the cells and are not linked to any keyboard key.
             wordCell.indexKeybordCell = -1;
             // currectAnswer is indexed by the cell index, so every wordCell.index must be below

@@ -55,7 +55,7 @@ public sealed class Player : IDisposable
     /// <summary>The game as the player last saved it: PlayerPrefs key "Game", Base64 of UTF-8 JSON.</summary>
     public JObject Save()
     {
-        var prefs = JObject.Parse(File.ReadAllText(Directory.GetFiles(Data, "PlayerPrefs*")[0]));
+        var prefs = JObject.Parse(File.ReadAllText(Path.Combine(Data, "PlayerPrefs.json")));
         return JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String((string)prefs["Game"])));
     }
 

@@ -185,7 +185,12 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Data.TryGetValue(key, out var v) ? v : defaultValue; }
         public static void SetString(string key, string value) { Data[key] = value; }
-        public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(Data)); }
+        public static void Save()
+        {
+            // Written whole and then moved in place, so a reader never sees half a file.
+            File.WriteAllText(FilePath + ".tmp", JsonConvert.SerializeObject(Data));
+            File.Move(FilePath + ".tmp", FilePath, true);
+        }
     }
 
     public static class JsonUtility
