@@ -329,6 +329,8 @@ namespace UnityEngine
         T Result<T>(string expr)
         {
             Console.WriteLine("[Android] " + expr);
+            // A Java object or string stands for the expression that gave it, so later calls print where it came from.
+            if (typeof(T) == typeof(string)) return (T)(object)expr;
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(expr, true) : default(T);
         }
 
