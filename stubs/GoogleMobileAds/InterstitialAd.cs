@@ -3,41 +3,17 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-    public class InterstitialAd
+    public class InterstitialAd : FullScreenAd
     {
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-
         private readonly string adUnitId;
-        private bool loaded;
 
-        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        public InterstitialAd(string adUnitId) : base("interstitial") { this.adUnitId = adUnitId; }
 
-        public void LoadAd(AdRequest request)
-        {
-            loaded = Ad.Load("interstitial", adUnitId);
-            if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
-            else OnAdFailedToLoad?.Invoke(this, Ad.NoUnit);
-        }
-
-        public bool IsLoaded() { return loaded; }
-
-        public void Show()
-        {
-            if (!loaded)
-            {
-                Console.WriteLine("[Ads] interstitial not loaded");
-                return;
-            }
-            loaded = false;
-            Console.WriteLine("[Ads] interstitial shown");
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
-        }
+        public void LoadAd(AdRequest request) { Load(adUnitId); }
 
         public void Destroy()
         {
-            loaded = false;
+            Unload();
             Console.WriteLine("[Ads] interstitial destroyed");
         }
     }
