@@ -116,10 +116,9 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            var segs = name.TrimStart('/').Split('/');
             foreach (var root in Host.roots.ToArray())
             {
-                var found = segs.Length == 1 ? FindActive(root.transform, name) : FindActivePath(root.transform, segs, 0);
+                var found = FindActive(root.transform, name);
                 if (found != null) return found.go;
             }
             return null;
@@ -132,18 +131,6 @@ namespace UnityEngine
             foreach (var c in t.children)
             {
                 var f = FindActive(c, name);
-                if (f != null) return f;
-            }
-            return null;
-        }
-
-        static Transform FindActivePath(Transform t, string[] segs, int i)
-        {
-            if (!t.go.activeInHierarchy || t.name != segs[i]) return null;
-            if (i == segs.Length - 1) return t;
-            foreach (var c in t.children)
-            {
-                var f = FindActivePath(c, segs, i + 1);
                 if (f != null) return f;
             }
             return null;
