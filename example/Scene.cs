@@ -81,10 +81,6 @@ static class Scene
         List<GameObject> menuPromos = Promos(Go("CrossPromos"));
 
         GameObject leftMenu = Go("LeftMenu");
-        GameObject soundButton = Toggle("Sound", leftMenu);
-        soundButton.AddComponent<Sound>().soundButton = soundButton;
-        GameObject musicButton = Toggle("Music", leftMenu);
-        musicButton.AddComponent<Music>().musicButton = musicButton;
         GameObject reward = Img("Reward", leftMenu);
         reward.SetActive(false);
         Img("Icon_rewind", leftMenu).AddComponent<Rewind>();
@@ -167,9 +163,12 @@ static class Scene
         shopPanel.rewardSurvey = Txt("Price", survey);
 
         // Settings and languages.
+        // The sound and music toggles sit in the panel whose OnEnable shows their saved state.
         SettingsPanel settingsPanel = settings.AddComponent<SettingsPanel>();
-        settingsPanel.soundButton = soundButton;
-        settingsPanel.musicButton = musicButton;
+        settingsPanel.soundButton = Toggle("Sound", settings);
+        settingsPanel.soundButton.AddComponent<Sound>().soundButton = settingsPanel.soundButton;
+        settingsPanel.musicButton = Toggle("Music", settings);
+        settingsPanel.musicButton.AddComponent<Music>().musicButton = settingsPanel.musicButton;
         settingsPanel.languageButton = Img("Language", settings);
         settingsPanel.languageButton.AddComponent<OpenLanguagesPanel>().languagePanel = languages;
         settingsPanel.TextReportBug = Txt("Text", Opener("ReportBug", settings, report));
@@ -339,6 +338,7 @@ static class Scene
     static GameObject Toggle(string name, GameObject parent)
     {
         GameObject go = Img(name, parent);
+        go.AddComponent<Click>();
         Img("Icon_on", go);
         Img("Icon_off", go).SetActive(false);
         return go;

@@ -64,6 +64,8 @@ public class StartTests
             Assert.Equal(5, levels.Count(l => (bool)l["isStarting"]));
             Assert.Contains(levels, l => (int)l["level"] == 6 && ((string)l["image"]).StartsWith(Player.ServerUrl));
             player.Do("click MissionPanel/Curtain/0");
+            // An opened cell is scaled to zero: a second tap doesn't reach it, so it costs nothing.
+            Assert.Contains("[Error] click: MissionPanel/Curtain/0 is hidden", player.Do("click MissionPanel/Curtain/0"));
             played = player.Type(((string)player.Level()["currectAnswer"]).Substring(0, 1));
             Assert.EndsWith("(hidden)", Under(played, "Curtain")[1]);
         }
@@ -123,15 +125,15 @@ public class StartTests
         using (var player = new Player())
         {
             data = player.Data;
-            string screen = player.Do("wait 2", "click LeftMenu/Sound", "click LeftMenu/Music");
+            string screen = player.Do("wait 2", "click LeftMenu/Settings", "click Settings/Sound", "click Settings/Music");
             Assert.False(Root(screen, "Sounds") || Root(screen, "Music"));
-            foreach (string b in new[] { "Sound", "Music" }) Assert.Equal(new[] { "  " + b, "    Icon_off" }, Under(screen, "LeftMenu/" + b));
-            Assert.DoesNotContain("[Audio]", player.Do("click StartGame", "wait 1"));
+            foreach (string b in new[] { "Sound", "Music" }) Assert.Equal(new[] { "  " + b, "    Icon_off" }, Under(screen, "Settings/" + b));
+            Assert.DoesNotContain("[Audio]", player.Do("click Settings/Close", "click StartGame", "wait 1"));
         }
         using var again = new Player(data);
         string restarted = again.Do("wait 1", "click LeftMenu/Settings");
         Assert.False(Root(restarted, "Sounds") || Root(restarted, "Music"));
-        foreach (string b in new[] { "Sound", "Music" }) Assert.Contains("    Icon_off", Under(restarted, "LeftMenu/" + b));
+        foreach (string b in new[] { "Sound", "Music" }) Assert.Equal(new[] { "  " + b, "    Icon_off" }, Under(restarted, "Settings/" + b));
     }
 
     // A flag saves its language and reloads the scene; the level's English keyboard and cells are rebuilt in it.

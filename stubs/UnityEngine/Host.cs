@@ -393,9 +393,11 @@ namespace UnityEngine
         public static bool Click(string path)
         {
             var g = Find(path);
-            if (g == null || !g.activeInHierarchy)
+            bool hidden = false;
+            for (var t = g?.transform; t != null; t = t.parentT) hidden |= t.localScale == Vector3.zero;
+            if (g == null || !g.activeInHierarchy || hidden)
             {
-                Console.WriteLine("[Error] click: " + path + (g == null ? " not found" : " is inactive"));
+                Console.WriteLine("[Error] click: " + path + (g == null ? " not found" : hidden ? " is hidden" : " is inactive"));
                 return false;
             }
             foreach (var c in g.components.ToArray())
