@@ -50,7 +50,7 @@ public class AchievementsPanel : MonoBehaviour
     }
 
     private void OnDisable() {
-        grid.GetComponent<RectTransform>().sizeDelta = defualtGridSize;
+        ScrollView.GetComponent<GridLayoutGroup>().cellSize = defualtGridSize;
     }
 
     /// <summary>

@@ -90,7 +90,7 @@ public class CrossPromotion : MonoBehaviour
                 // B*, C] and three tiles the result is B, A, C.
                 if (index == boostIdex)
                 {
-                    index++;
+                    index = (index + 1) % crossPromos.Count;
                 }
 
                 crossPromo = crossPromos[index];
@@ -117,8 +117,8 @@ public class CrossPromotion : MonoBehaviour
     IEnumerator load()
     {
         bool loading = false;
-        // Keeps retrying until a full server list with all images is ready; while offline it
-        // checks once a minute.
+        // Keeps retrying until a full server list with all images is ready; while offline, after a
+        // failed request or an incomplete list it tries again a minute later.
         while (!loaded)
         {
             if (loading || !Game.Instance.InternetСonnected)
@@ -137,9 +137,12 @@ public class CrossPromotion : MonoBehaviour
             {
                 loading = false;
                 Debug.Log(wwwMain.downloadHandler.text);
-                yield return 0;
+                wwwMain.Dispose();
+                yield return new WaitForSeconds(60);
+                continue;
             }
             string json = wwwMain.downloadHandler.text;
+            wwwMain.Dispose();
 
             CrossPromoData data = JsonUtility.FromJson<CrossPromoData>(json);
 
@@ -165,6 +168,7 @@ public class CrossPromotion : MonoBehaviour
                         // to the image.
                         Texture2D texture = new Texture2D(1, 1);
                         www.LoadImageIntoTexture(texture);
+                        www.Dispose();
 
                         Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2f);
                         crossPromo.sprite = sprite;
@@ -176,7 +180,7 @@ public class CrossPromotion : MonoBehaviour
                         WWW www = new WWW(crossPromo.image);
                         yield return www;
 
-                        if (string.IsNullOrEmpty(www.text))
+                        if (!string.IsNullOrEmpty(www.error) || string.IsNullOrEmpty(www.text))
                         {
                             Debug.Log("Download failed");
                         }
@@ -196,6 +200,7 @@ public class CrossPromotion : MonoBehaviour
                             crossPromo.sprite = sprite;
                             crossPromo.loadImage = true;
                         }
+                        www.Dispose();
                     }
                 }
 
@@ -210,6 +215,7 @@ public class CrossPromotion : MonoBehaviour
                 }
             }
             loading = false;
+            if (!loaded) yield return new WaitForSeconds(60);
         }
     }
 

@@ -32,6 +32,7 @@ public class CustomActions : MonoBehaviour
         _screenShot.Apply();
         _camera.targetTexture = null;
         RenderTexture.active = null;
+        Destroy(rt);
         // Picks the first free name, e.g. screenshot0.png and screenshot1.png exist so
         // screenshot2.png is written.
         int n = 0;
@@ -43,6 +44,7 @@ public class CustomActions : MonoBehaviour
         while (File.Exists(screenShotPath));
         byte[] bytes = _screenShot.EncodeToPNG();
         System.IO.File.WriteAllBytes(screenShotPath, bytes);
+        Destroy(_screenShot);
     }
 
     public void LoadCrossPromotion()
@@ -92,6 +94,7 @@ public class CustomActions : MonoBehaviour
                 Debug.LogWarning("CrossPromotion: return empty array");
             }
         }
+        www.Dispose();
     }
 
     public void LoadStartLevel()
@@ -137,6 +140,7 @@ public class CustomActions : MonoBehaviour
                 Debug.LogWarning("StartingLevels: return empty array");
             }
         }
+        www.Dispose();
     }
 
     /// <summary>

@@ -171,8 +171,8 @@ public class Game : MonoBehaviour
         }
 
         // Picks the answer for the active language; a level without an answer in that language
-        // makes Find return null here.
-        level.currectAnswer = level.answers.Find(item => item.language == Language.Instance.UseLanguage).value;
+        // takes its first answer.
+        level.currectAnswer = (level.answers.Find(item => item.language == Language.Instance.UseLanguage) ?? level.answers[0]).value;
 
         if (level.isStarting || ImageObject.ImageIsLoaded(ImageObject.GetLocalPath(level.image))) return true;
 
@@ -361,6 +361,9 @@ public class Game : MonoBehaviour
         get
         {
             int num;
+            // Without a current time the streak counts from the start.
+            if (Timer.Instance.NowDateTime == string.Empty) return 0;
+
             System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
             System.DateTime lrt = System.DateTime.Parse(userData.lastRewardedDay).Date;
 

@@ -32,6 +32,13 @@ public class ImageObject : MonoBehaviour
     {
         instance = this;
     }
+
+    void OnDestroy()
+    {
+        // Loads still running stop with this object, so their flags are cleared for the next one.
+        onloadImage = false;
+        isSave = false;
+    }
     
     public void loadSpriteToObject( Level level, GameObject g ) {
         loadSpriteImage(level, g);
@@ -57,6 +64,7 @@ public class ImageObject : MonoBehaviour
 
             Texture2D texture = new Texture2D(1, 1);
             www.LoadImageIntoTexture(texture);
+            www.Dispose();
 
             Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2);
 
@@ -71,8 +79,8 @@ public class ImageObject : MonoBehaviour
             WWW www = new WWW(level.image);
             yield return www;
 
-            // An empty response body is treated as a failed download and nothing is cached.
-            if( string.IsNullOrEmpty(www.text) ) {
+            // An error response or an empty body counts as a failed download and nothing is cached.
+            if( !string.IsNullOrEmpty(www.error) || string.IsNullOrEmpty(www.text) ) {
                 Debug.Log("Download failed");
             }
             else {
@@ -84,6 +92,7 @@ public class ImageObject : MonoBehaviour
 
                 g.GetComponent<Image>().sprite = sprite;
             }
+            www.Dispose();
         }
 
         // Scale is restored on every path, including failures.
@@ -148,6 +157,8 @@ public class ImageObject : MonoBehaviour
                         }
                     }
                 }
+                // A download that is no usable image is asked for again a minute later.
+                if( retry ) yield return new WaitForSeconds(60);
             }
         } while( retry );
 

@@ -143,7 +143,7 @@ public class LanguageEnglish : ILanguage
     /// </summary>
     public string ALPHABET
     {
-        get { return "ABCDEFGHIJGKLMOPQRSTYVWXYZ"; }
+        get { return "ABCDEFGHIJKLMNOPQRSTUVWXYZ"; }
     }
 
     public string MESSAGE_REQUIRED_FIELD

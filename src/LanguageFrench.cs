@@ -63,7 +63,7 @@ public class LanguageFrench: ILanguage
 	public string ALPHABET
 	{
 		get  {
-            return "AÀÂBCÇDEÉÈÊËFGHIÎÏJGKLMNOÔPQRSTUÙÛÜVWXYŸZ";
+            return "AÀÂBCÇDEÉÈÊËFGHIÎÏJKLMNOÔPQRSTUÙÛÜVWXYŸZ";
 		}
 	}
 
@@ -130,7 +130,7 @@ public class LanguageFrench: ILanguage
 	public string MESSAGE_RATING_FAIL
 	{
 		get	{
-            return "Nous sommes désolés! Мы сожалеем! Écrivez-nous ce que vous n’avez pas aimé, et nous le sûrement résoudrons.";
+            return "Nous sommes désolés! Écrivez-nous ce que vous n’avez pas aimé, et nous le sûrement résoudrons.";
 		}
 	}
 
@@ -582,7 +582,7 @@ public class LanguageFrench: ILanguage
     /// </summary>
     public string NewAchivement(string name)
     {
-        return "Получено достижение \"" + name + "\"!";
+        return "Succès obtenu \"" + name + "\"!";
     }
 
 }

@@ -51,7 +51,7 @@ public class LanguageGerman: ILanguage
 	public string LOAD_LEVELS_ERROR 
 	{
 		get  {
-            return "Упс-с... уровни сбежали, попробуйте зайти позже или обратитесь в поддержку.";
+            return "Hoppla... die Level sind entwischt, versuche es später noch einmal oder wende dich an den Support.";
 		}
 	}
 
@@ -579,7 +579,7 @@ public class LanguageGerman: ILanguage
     /// </summary>
     public string NewAchivement(string name)
     {
-        return "Получено достижение \"" + name + "\"!";
+        return "Erfolg erhalten \"" + name + "\"!";
     }
 
 }

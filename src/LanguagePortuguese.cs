@@ -576,7 +576,7 @@ public class LanguagePortuguese: ILanguage
     /// </summary>
     public string NewAchivement(string name)
     {
-        return "Получено достижение \"" + name + "\"!";
+        return "Conquista obtida \"" + name + "\"!";
     }
 
 }

@@ -154,11 +154,10 @@ public class LanguageSpanish : ILanguage
     }
 
     /// <summary>
-    /// Builds the unlock message around the achievement name; this text is the same Russian wording
-    /// as in LanguageRussian.
+    /// Builds the unlock message around the achievement name.
     /// </summary>
     public string NewAchivement(string name)
     {
-        return "Получено достижение \"" + name + "\"!";
+        return "Logro obtenido \"" + name + "\"!";
     }
 }

@@ -92,6 +92,7 @@ public class LoadingLevel : MonoBehaviour
             }
         }
 
+        www.Dispose();
         // Cleared on every outcome so later calls can retry.
         requestExists = false;
     }

@@ -34,8 +34,9 @@ public class MissionPanel : MonoBehaviour
 
         // Saved keyboard and answer cells are discarded when the language changed, the keyboard
         // size changed or the answer length no longer matches, since indexes into them would be
-        // wrong.
-        if (Game.Instance.LastGameLanguage != Game.Instance.GameLanguage || level.keybordCells == null || Params.Instance.CountKeybordCell != level.keybordCells.Count || level.wordCells == null || level.currectAnswer.Length != level.wordCells.Count)
+        // wrong. A long answer has a keyboard of its own letter count, rounded up to even.
+        string letters = Regex.Replace(level.currectAnswer, pattern, String.Empty);
+        if (Game.Instance.LastGameLanguage != Game.Instance.GameLanguage || level.keybordCells == null || Math.Max(Params.Instance.CountKeybordCell, letters.Length + letters.Length % 2) != level.keybordCells.Count || level.wordCells == null || level.currectAnswer.Length != level.wordCells.Count)
         {
             newLetters = true;
             level.keybordCells = new List<KeybordCell>();
@@ -163,7 +164,7 @@ public class MissionPanel : MonoBehaviour
             // Cells shrink in proportion so the wider keyboard fits the same width, e.g. 12 cells
             // on a 10-cell layout get 10/12 width.
             size = new Vector3(size.x * Params.Instance.CountKeybordCell / countCell, size.y, size.z);
-            spacing = new Vector2(spacing.x * Params.Instance.CountKeybordCell / answer.Length, spacing.y);
+            spacing = new Vector2(spacing.x * Params.Instance.CountKeybordCell / countCell, spacing.y);
         }
 
         Panel.GetComponent<GridLayoutGroup>().cellSize = size;

@@ -55,6 +55,7 @@ public class NativeShare : MonoBehaviour
         screenShotPath = Application.persistentDataPath + "/" + ScreenshotName;
         byte[] bytes = _screenShot.EncodeToPNG();
         File.WriteAllBytes(screenShotPath, bytes);
+        Destroy(_screenShot);
     }
 
     public static NativeShare Instance

@@ -32,11 +32,12 @@ public class OpenLetter : MonoBehaviour, IPointerClickHandler
 
             Game.SetWordLeter(wordCell.index, wordCell.letter);
 
-            // The key must carry the letter and be free, or be placed in a later answer cell. Keys
-            // used by earlier cells stay where they are.
+            // The key must carry the letter and be free, or be placed in a later answer cell where
+            // it is wrong. Keys used by earlier cells, or right where they are, stay.
             KeybordCell keybordCell = level.keybordCells.Find(cell => cell.letter == letter &&
                                                                      (cell.indexWordCell == -1 ||
-                                                                      cell.indexWordCell > wordCell.index));
+                                                                      cell.indexWordCell > wordCell.index &&
+                                                                      level.currectAnswer[cell.indexWordCell].ToString().ToUpper() != letter));
             keybordCell.isSelected = true;
             keyboard.transform.GetChild(keybordCell.index).localScale = new Vector3(0f, 0f, 0f);
             // If the chosen key sat in a later cell, that cell is emptied so the key can move

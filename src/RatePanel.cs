@@ -59,12 +59,10 @@ public class RatePanel : MonoBehaviour
 
         int count = 0;
 
-        // Stars lit here are never turned off in this class, so reopening may show earlier stars.
+        // The first index stars are lit and the rest turned off, so an earlier pick doesn't stay lit.
         foreach (Transform star in starsLayer.transform)
         {
-            if (count == index) { break; }
-
-            star.GetChild(0).gameObject.SetActive(true);
+            star.GetChild(0).gameObject.SetActive(count < index);
 
             count++;
         }

@@ -69,11 +69,11 @@ public class ReportBugPanel : MonoBehaviour
         {
             yield return www.SendWebRequest();
             
-            // The confirmation appears whether or not the request succeeded; errors only go to the
-            // log.
+            // The confirmation appears only when the request succeeded; a failure says the
+            // connection is needed and keeps the panel and its message open.
             Messager.Instance.ShowMessage(
                 string.Empty,
-                Language.Instance.MESSAGE_REPORT_SENDED,
+                www.isNetworkError || www.isHttpError ? Language.Instance.MESSAGE_NO_INTERNET : Language.Instance.MESSAGE_REPORT_SENDED,
                 new List<ButtonForMessager>() { new ButtonForMessager() {
                         title = Language.Instance.BUTTON_OK,
                         action = Messager.Instance.CloseMessager
@@ -86,10 +86,10 @@ public class ReportBugPanel : MonoBehaviour
             }
             else {
                 Debug.Log("Form upload complete!" + www.downloadHandler.text);
-            }
 
-            // Panel closes inside the using block, after the response is handled.
-            gameObject.SetActive(false);
+                // Panel closes inside the using block, after the response is handled.
+                gameObject.SetActive(false);
+            }
         }
     }
 }

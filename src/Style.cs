@@ -181,7 +181,8 @@ public class Style : MonoBehaviour
                 // name or a style object name exactly.
                 var s = item.Split('=');
                 var s1 = s[1].Split(',');
-                Color c = new Color(float.Parse(s1[0]), float.Parse(s1[1]), float.Parse(s1[2]), float.Parse(s1[3]));
+                var inv = System.Globalization.CultureInfo.InvariantCulture;
+                Color c = new Color(float.Parse(s1[0], inv), float.Parse(s1[1], inv), float.Parse(s1[2], inv), float.Parse(s1[3], inv));
                 properties.Add(new Property(s[0],c));
                 i++;
             }

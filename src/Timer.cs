@@ -51,6 +51,7 @@ public class Timer : MonoBehaviour
             else {
                 nowDateTime = www.downloadHandler.text;
             }
+            www.Dispose();
 
             yield return new WaitForSeconds(300);
         }

@@ -29,9 +29,9 @@ public class PlayTests
     static string Cell(string answer, int i) =>
         "MissionPanel/Word/" + (answer.Length > 8 && answer.Contains(' ') ? "WordRow_2_1/" : "WordRow_1/") + i;
 
-    static Player Start()
+    static Player Start(params string[] env)
     {
-        var player = new Player();
+        var player = new Player(null, env);
         player.Do("wait 1", "click StartGame", "wait 1");
         return player;
     }
@@ -106,34 +106,45 @@ public class PlayTests
         }
     }
 
-    // Levels go on in order up to BLACK CAT: typed into the first row, the rest by NextLevel into the second, then the next level opens.
+    // Levels go on in order up to BLACK CAT, in German SCHWARZE KATZE (a 14-key keyboard), kept as typed over a restart;
+    // OpenLetter puts the free A in wrong cell 4 and leaves the A right in cell 10; NextLevel finishes KATZE, then the next level opens.
+    // The first solved level earns an achievement, announced in German.
     [Fact]
     public void LevelsGoOnAcrossTheTwoRowAnswerFinishedByNextLevel()
     {
-        using (var player = Start())
+        string data, typed, shown = "";
+        int n = 1;
+        string row(string screen, string name, int count) =>
+            string.Concat(Enumerable.Range(0, count).Select(i => At(screen, "MissionPanel/Word/" + name + "/" + i + "/Text")[6]));
+        string keys(string screen) => string.Join("|", Enumerable.Range(0, 14).Select(i => At(screen, "MissionPanel/Keyboard/" + i + "/Text")));
+        using (var player = Start("UNITY_SYSTEM_LANGUAGE=German"))
         {
-            int n = 1;
-            for (; (string)player.Level()["currectAnswer"] != "BLACK CAT"; n++)
+            data = player.Data;
+            for (; (int)player.Level()["id"] != 106; n++)
             {
-                player.Type();
+                shown += player.Type();
                 string next = player.Do("click CompletedPanel/AnimationRightAnswer");
                 Assert.Equal("LevelName \"# " + (n + 1) + "\"", At(next, "MissionPanel/TopPanel/LevelName"));
             }
-            string row(string screen, string name, int count) =>
-                string.Concat(Enumerable.Range(0, count).Select(i => At(screen, "MissionPanel/Word/" + name + "/" + i + "/Text")[6]));
-
-            string screen = player.Type("BLACK");
-            Assert.Equal("WordRow_1 (hidden)", At(screen, "MissionPanel/Word/WordRow_1"));
-            Assert.Equal("BLACK", row(screen, "WordRow_2_1", 5));
-            int coins = player.Coins;
-            screen = player.Do("click MissionPanel/RightMenu/Prompt", "click PromptPanel/NextLevel");
-            Assert.DoesNotContain("[Error]", screen);
-            Assert.Equal("CAT", row(screen, "WordRow_2_2", 3));
-            Assert.True((bool)player.Level()["complite"]);
-            Assert.Equal(coins - 100 + 15, player.Coins);
-            screen = player.Do("click CompletedPanel/AnimationRightAnswer");
-            Assert.Equal("LevelName \"# " + (n + 1) + "\"", At(screen, "MissionPanel/TopPanel/LevelName"));
+            typed = player.Type("SCHW" + player.Level()["keybordCells"].First(k => !(bool)k["isTrue"])["letter"] + "RZEKA");
         }
+        using var again = new Player(data);
+        string screen = again.Do("wait 1", "click StartGame", "wait 1");
+        Assert.Equal("WordRow_1 (hidden)", At(screen, "MissionPanel/Word/WordRow_1"));
+        Assert.Equal(row(typed, "WordRow_2_1", 8) + row(typed, "WordRow_2_2", 2), row(screen, "WordRow_2_1", 8) + row(screen, "WordRow_2_2", 2));
+        Assert.Equal(keys(typed), keys(screen));
+        int coins = again.Coins;
+        screen = again.Do("click MissionPanel/RightMenu/Prompt", "click PromptPanel/OpenLetter");
+        Assert.Equal("SCHWARZE", row(screen, "WordRow_2_1", 8));
+        Assert.Equal("KA", row(screen, "WordRow_2_2", 2));
+        screen = again.Do("click MissionPanel/RightMenu/Prompt", "click PromptPanel/NextLevel");
+        Assert.DoesNotContain("[Error]", screen);
+        Assert.Contains("Message \"Erfolg erhalten \"Rater\"!\"", shown + screen);
+        Assert.Equal("KATZE", row(screen, "WordRow_2_2", 5));
+        Assert.True((bool)again.Level()["complite"]);
+        Assert.Equal(coins - 25 - 100 + 15, again.Coins);
+        screen = again.Do("click CompletedPanel/AnimationRightAnswer");
+        Assert.Equal("LevelName \"# " + (n + 1) + "\"", At(screen, "MissionPanel/TopPanel/LevelName"));
     }
 
     // A bought cell, a hint and a solved level show in the achievements panel; a reward is taken once.

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -101,6 +104,11 @@ public class ServerTests
             Assert.Contains("Promos\n    Promo_1\n      PanelLayer\n        Image <word_garden>\n        Text \"Word Garden: grow words from letters\"\n    Promo_2\n      PanelLayer\n        Image <puzzle_quest>", screen);
             Assert.Equal(3, Directory.GetFiles(Path.Combine(data, "CrossPromotion"), "*.png").Length);
             Assert.Contains("[OpenURL] https://play.google.com/store/apps/details?id=com.example.wordgarden", player.Do("click CrossPromoPanel/Promos/Promo_1"));
+            // Opened again, the tiles go on past the boosted promo at the end of the list, boosted first again.
+            screen = player.Do("click CrossPromoPanel/Close", "click CompletedPanel/OtherGames").Replace("\r", "");
+            Assert.DoesNotContain("[Error]", screen);
+            Assert.Contains("Image <word_garden>\n        Text \"Word Garden: grow words from letters\"\n    Promo_2\n      PanelLayer\n        Image <puzzle_quest>\n" +
+                "        Text \"Puzzle Quest: solve a puzzle a day\"\n    Promo_3\n      PanelLayer\n        Image <color_cross>", screen);
         }
         using (var player = new Player(data))
         {
@@ -108,6 +116,33 @@ public class ServerTests
             player.Type();
             Assert.Contains("Image <word_garden>", player.Do("click CompletedPanel/OtherGames"));
         }
+        // A failed list request keeps the bundled promos and is made again a minute later.
+        using (var player = new Player(null, "CONFIG_UrlCrossPromotion=" + Player.ServerUrl + "/android/none"))
+        {
+            string screen = player.Do("wait 2");
+            Assert.DoesNotContain("[Error]", screen);
+            Assert.Single(Regex.Matches(screen, "\\[Log\\] Not found"));
+            Assert.Contains("Image <maze_run>", screen);
+        }
+    }
+
+    // A level picture the server lacks is asked for again a minute later, not on every frame.
+    [Fact]
+    public void AMissingLevelPictureIsAskedForAgainAMinuteLater()
+    {
+        var first = new Player();
+        first.Do("wait 1");
+        for (int i = 0; i < 200 && !first.Save()["levels"].Any(l => (int)l["level"] == 6); i++) Thread.Sleep(50);
+        first.Quit();
+        JObject save = first.Save(), prefs = JObject.Parse(File.ReadAllText(Path.Combine(first.Data, "PlayerPrefs.json")));
+        save["userData"]["currentLevel"] = 6;
+        JToken level = save["levels"].First(l => (int)l["level"] == 6);
+        level["image"] = Player.ServerUrl + "/images/missing.png";
+        level["isLoaded"] = false;
+        prefs["Game"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(save.ToString()));
+        File.WriteAllText(Path.Combine(first.Data, "PlayerPrefs.json"), prefs.ToString());
+        using var again = new Player(first.Data);
+        Assert.Single(Regex.Matches(again.Do("wait 2"), "Data is not a valid image"));
     }
 
     // The editor's actions rebuild StartingLevels and CrossPromotion under dataPath from the server and write numbered screenshots.

@@ -228,10 +228,11 @@ public class StartTests
         Assert.True((int)Data(player, "playTime") >= 2);
     }
 
+    // Under a locale with a decimal comma the file still reads as written.
     [Fact]
     public void StyleColoursTheObjectsAndSavesAndLoadsTheColorsFile()
     {
-        using var player = new Player();
+        using var player = new Player(null, "LC_ALL=de_DE.UTF-8");
         string file = Path.Combine(player.DataPath, "Game", "Styles", "colors"), language = "  Language <English> RGBA";
         Assert.Contains("[Error] Not found file \"colors\"", player.Do("wait 1", "send Scene/Game LoadColors"));
         string screen = player.Do("send Scene/Game UpdateColors", "send Scene/Game SaveColors", "click LeftMenu/Settings");
