@@ -140,6 +140,13 @@ public class StartTests
     [Fact]
     public void ChoosingAFlagSavesTheLanguageAndReloadsTheScene()
     {
+        // Chosen while the first start's pictures still download, the reload lets the downloads go on.
+        using (var early = new Player())
+        {
+            early.Do("wait 0.1", "click LeftMenu/Settings", "click Settings/Language", "click Languages/Grid/2/Button Layer", "wait 3");
+            JToken levels = early.Save()["levels"];
+            Assert.True(levels.Count() > 5 && levels.All(l => (bool)l["isLoaded"]));
+        }
         using var player = new Player();
         Play(player);
         JObject level = player.Level();
