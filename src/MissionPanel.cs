@@ -66,7 +66,7 @@ public class MissionPanel : MonoBehaviour
 
         CreateCurain();
 
-        CreateKeybord(Regex.Replace(level.currectAnswer, pattern, String.Empty));
+        CreateKeybord(letters);
 
         DefinitionRowsForWord(level.currectAnswer);
 
