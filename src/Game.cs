@@ -41,8 +41,8 @@ public class Game : MonoBehaviour
         // key keeps the empty defaults from the field initialisers.
         if (PlayerPrefs.HasKey("Game"))
         {
-            string temp = Encoding.UTF8.GetString(System.Convert.FromBase64String(PlayerPrefs.GetString("Game")));
-            GameData gameData = JsonUtility.FromJson<GameData>(temp);
+            string json = Encoding.UTF8.GetString(System.Convert.FromBase64String(PlayerPrefs.GetString("Game")));
+            GameData gameData = JsonUtility.FromJson<GameData>(json);
 
             levels = gameData.levels;
             settings = gameData.settings;
@@ -116,17 +116,17 @@ public class Game : MonoBehaviour
     public void AddStartingLevels()
     {
         int coundStartigLevels = Params.Instance.CountStartLevels;
-        int coundStartigLevelMustAdd = levels.FindAll(item => item.isStarting).Count;
+        int startingLevelCount = levels.FindAll(item => item.isStarting).Count;
 
-        if (coundStartigLevelMustAdd >= coundStartigLevels) return;
+        if (startingLevelCount >= coundStartigLevels) return;
 
-        TextAsset t = Resources.Load("StartingLevels/content") as TextAsset;
-        RequestData lvls = JsonUtility.FromJson<RequestData>(t.text);
+        TextAsset content = Resources.Load("StartingLevels/content") as TextAsset;
+        RequestData lvls = JsonUtility.FromJson<RequestData>(content.text);
         System.Random random = new System.Random();
 
         // Each pick is removed from the candidates, so the loop ends even when the bundle holds
         // fewer levels than needed or holds duplicates.
-        while (coundStartigLevelMustAdd < coundStartigLevels && lvls.Levels.Count > 0)
+        while (startingLevelCount < coundStartigLevels && lvls.Levels.Count > 0)
         {
             int index = random.Next(0, lvls.Levels.Count);
             Level lvl = lvls.Levels[index];
@@ -136,7 +136,7 @@ public class Game : MonoBehaviour
                 // Bundled levels count as loaded straight away, so CheckLevel never downloads an
                 // image for them.
                 lvl.isStarting = lvl.isLoaded = true;
-                lvl.level = ++coundStartigLevelMustAdd;
+                lvl.level = ++startingLevelCount;
 
                 int ind = levels.FindIndex(item => item.level == lvl.level);
                 if (ind != -1)
@@ -279,23 +279,23 @@ public class Game : MonoBehaviour
     
     public ProgressAcheivement GetProgressAcheivement(Achievement achievement)
     {
-        ProgressAcheivement progressLvl = userData.progressAcheivements.Find(item => item.id == achievement.ID);
-        if (progressLvl == null)
+        ProgressAcheivement progress = userData.progressAcheivements.Find(item => item.id == achievement.ID);
+        if (progress == null)
         {
-            progressLvl = new ProgressAcheivement { id = achievement.ID };
+            progress = new ProgressAcheivement { id = achievement.ID };
 
             foreach (LevelAchievement lvlAchievement in achievement.Levels)
-                progressLvl.levels.Add(new PrAchLevel { number = lvlAchievement.Number });
+                progress.levels.Add(new PrAchLevel { number = lvlAchievement.Number });
 
-            userData.progressAcheivements.Add(progressLvl);
+            userData.progressAcheivements.Add(progress);
         }
 
-        if (progressLvl.levels.Count < achievement.Levels.Count)
+        if (progress.levels.Count < achievement.Levels.Count)
             foreach (LevelAchievement lvlAchieve in achievement.Levels)
-                if (progressLvl.levels.Find(item => item.number == lvlAchieve.Number) == null)
-                    progressLvl.levels.Add(new PrAchLevel { number = lvlAchieve.Number });
+                if (progress.levels.Find(item => item.number == lvlAchieve.Number) == null)
+                    progress.levels.Add(new PrAchLevel { number = lvlAchieve.Number });
 
-        return progressLvl;
+        return progress;
     }
 
     public int LastIncome
@@ -331,9 +331,9 @@ public class Game : MonoBehaviour
             // day: setting it on any day D stores midnight of D+1.
             if (Timer.Instance.NowDateTime == string.Empty) return;
 
-            System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
+            System.DateTime today = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
             userData.bonusBuyCell = value;
-            userData.dateBonusBuyCell = ldt.AddDays(1).ToString();
+            userData.dateBonusBuyCell = today.AddDays(1).ToString();
 
             SaveGame();
         }
@@ -345,8 +345,8 @@ public class Game : MonoBehaviour
         {
             if (Timer.Instance.NowDateTime == string.Empty) return false;
 
-            System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
-            if (userData.dateBonusBuyCell != string.Empty && System.DateTime.Parse(userData.dateBonusBuyCell) > ldt) return true;
+            System.DateTime today = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
+            if (userData.dateBonusBuyCell != string.Empty && System.DateTime.Parse(userData.dateBonusBuyCell) > today) return true;
 
             return false;
         }
@@ -360,17 +360,17 @@ public class Game : MonoBehaviour
     {
         get
         {
-            int num;
+            int numberReward;
             // Without a current time the streak counts from the start.
             if (Timer.Instance.NowDateTime == string.Empty) return 0;
 
-            System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
-            System.DateTime lrt = System.DateTime.Parse(userData.lastRewardedDay).Date;
+            System.DateTime today = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
+            System.DateTime lastRewardDay = System.DateTime.Parse(userData.lastRewardedDay).Date;
 
-            if (userData.lastNumberReward >= 7 || lrt < ldt.AddDays(-1)) num = 0;
-            else num = userData.lastNumberReward;
+            if (userData.lastNumberReward >= 7 || lastRewardDay < today.AddDays(-1)) numberReward = 0;
+            else numberReward = userData.lastNumberReward;
 
-            return num;
+            return numberReward;
         }
         set { userData.lastNumberReward = value; }
     }
@@ -379,8 +379,8 @@ public class Game : MonoBehaviour
     {
         if (Timer.Instance.NowDateTime == string.Empty) return;
 
-        System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
-        userData.lastRewardedDay = ldt.Date.ToString();
+        System.DateTime today = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
+        userData.lastRewardedDay = today.ToString();
     }
 
     public bool ToDayIsRewarded
@@ -391,24 +391,24 @@ public class Game : MonoBehaviour
             // offered.
             if (Timer.Instance.NowDateTime == string.Empty) return true;
 
-            System.DateTime ldt = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
-            System.DateTime lrd;
+            System.DateTime today = System.DateTime.Parse(Timer.Instance.NowDateTime).Date;
+            System.DateTime lastRewardDay;
             // On first use, the last reward is set to yesterday so that today counts as not
             // rewarded yet.
             if (userData.lastRewardedDay == string.Empty)
             {
-                lrd = ldt.AddDays(-1);
-                userData.lastRewardedDay = lrd.ToString();
+                lastRewardDay = today.AddDays(-1);
+                userData.lastRewardedDay = lastRewardDay.ToString();
             }
-            else lrd = System.DateTime.Parse(userData.lastRewardedDay);
+            else lastRewardDay = System.DateTime.Parse(userData.lastRewardedDay);
 
-            if (lrd < ldt) return false;
+            if (lastRewardDay < today) return false;
 
             return true;
         }
     }
 
-    System.Collections.IEnumerator Wait(float time, UnityAction action)
+    IEnumerator Wait(float time, UnityAction action)
     {
         yield return new WaitForSeconds(time);
         action();
@@ -419,12 +419,12 @@ public class Game : MonoBehaviour
         Params.Instance.GameСurrency.GetComponent<Text>().text = money.ToString();
     }
 
-    static public void DestroyElments(RectTransform gameObject)
+    static public void DestroyElments(RectTransform parent)
     {
         // Destroy is deferred to the end of the frame, so the children can still be enumerated
         // while they are being destroyed.
-        if (gameObject.transform.childCount != 0)
-            foreach (Transform child in gameObject.transform)
+        if (parent.childCount != 0)
+            foreach (Transform child in parent)
                 Destroy(child.gameObject);
     }
 
@@ -495,8 +495,8 @@ public class Game : MonoBehaviour
     {
         // Must stay the exact reverse of the decoding in Awake, or saved progress can no longer be
         // read.
-        string temp = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonUtility.ToJson(new GameData(levels, settings, userData))));
-        PlayerPrefs.SetString("Game", temp);
+        string encoded = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonUtility.ToJson(new GameData(levels, settings, userData))));
+        PlayerPrefs.SetString("Game", encoded);
         PlayerPrefs.Save();
     }
 
@@ -553,12 +553,12 @@ public class Game : MonoBehaviour
     {
         Transform wordTransform = Params.Instance.Word.transform;
         if (oneAnswerRow)
-            wordTransform.transform.Find("WordRow_1").GetChild(index).GetComponentInChildren<Text>().text = letter;
+            wordTransform.Find("WordRow_1").GetChild(index).GetComponentInChildren<Text>().text = letter;
         else
-            if (wordTransform.transform.Find("WordRow_2_1").childCount > index)
-            wordTransform.transform.Find("WordRow_2_1").GetChild(index).GetComponentInChildren<Text>().text = letter;
+            if (wordTransform.Find("WordRow_2_1").childCount > index)
+            wordTransform.Find("WordRow_2_1").GetChild(index).GetComponentInChildren<Text>().text = letter;
         else
-            wordTransform.transform.Find("WordRow_2_2").GetChild(index - wordTransform.transform.Find("WordRow_2_1").childCount).GetComponentInChildren<Text>().text = letter;
+            wordTransform.Find("WordRow_2_2").GetChild(index - wordTransform.Find("WordRow_2_1").childCount).GetComponentInChildren<Text>().text = letter;
     }
 
     public bool ShowRaitingQuestion
