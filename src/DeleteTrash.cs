@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
-using UnityEngine.UI;
 
 /// <summary>
 /// Paid hint. It hides every keyboard letter that is not part of the answer and takes those letters
@@ -20,7 +19,7 @@ public class DeleteTrash : MonoBehaviour, IPointerClickHandler
 
         Audio.PlaySound("BuyPrompt");
 
-        List<KeybordCell> keybordCells = level.keybordCells.FindAll(cell => cell.isTrue != true);
+        List<KeybordCell> keybordCells = level.keybordCells.FindAll(cell => !cell.isTrue);
         foreach (var cell in keybordCells)
         {
             // Scale 0 hides the key, and isSelected marks it as used.
@@ -49,11 +48,11 @@ public class DeleteTrash : MonoBehaviour, IPointerClickHandler
 
         Game.Instance.SaveGame();
         AppMetrica.Instance.ReportEvent("help",
-            new System.Collections.Generic.Dictionary<string, object>
+            new Dictionary<string, object>
             {
                 {
                     "remove_letters",
-                    new System.Collections.Generic.Dictionary<string, object>
+                    new Dictionary<string, object>
                     {
                         {"image_id", level.id},
                         {"level_id", level.level}

@@ -46,11 +46,11 @@ public class KeybordClick : MonoBehaviour, IPointerClickHandler
         transform.localScale = new Vector3(0, 0, 0);
         level.keybordCells[index].isSelected = true;
 
-        WordCell wCell = level.wordCells.Find(item => item.letter == string.Empty);
-        wCell.indexKeybordCell = index;
-        wCell.letter = letter;
-        level.keybordCells[index].indexWordCell = wCell.index;
-        Game.SetWordLeter(wCell.index, letter);
+        WordCell wordCell = level.wordCells.Find(item => item.letter == string.Empty);
+        wordCell.indexKeybordCell = index;
+        wordCell.letter = letter;
+        level.keybordCells[index].indexWordCell = wordCell.index;
+        Game.SetWordLeter(wordCell.index, letter);
 
         // The answer is checked as soon as the last cell is filled, before saving.
         if (level.wordCells.FindAll(item => item.letter != string.Empty).Count >= level.currectAnswer.Length)

@@ -108,13 +108,13 @@ public class MissionPanel : MonoBehaviour
 
         Panel.GetComponent<GridLayoutGroup>().cellSize = new Vector2(cellWindth, cellHeight);
 
-        bool generationLetters = false;
+        bool newCells = false;
 
         // Saved open/closed states are kept only if the grid size still matches; otherwise every
         // cell starts closed.
         if (level.curtainCells == null || count != level.curtainCells.Count)
         {
-            generationLetters = true;
+            newCells = true;
             level.curtainCells = new List<CurtainCell>();
         }
 
@@ -125,7 +125,7 @@ public class MissionPanel : MonoBehaviour
             newCell.GetComponent<CurtainClick>().index = i;
             newCell.GetComponentInChildren<Text>().text = Prices.Instance.GetPrice("BuyCell").ToString();
             
-            if (generationLetters)
+            if (newCells)
             {
                 newCell.transform.localScale = new Vector3(1, 1, 1);
                 level.curtainCells.Add(new CurtainCell(i, false));
@@ -220,7 +220,7 @@ public class MissionPanel : MonoBehaviour
 
         foreach (RectTransform row in WordPanel.transform)
         {
-            row.GetComponent<RectTransform>().localScale = new Vector3(0, 0, 0);
+            row.localScale = new Vector3(0, 0, 0);
         }
 
         // One row unless the answer is longer than a row and has a space to split on.
@@ -233,7 +233,7 @@ public class MissionPanel : MonoBehaviour
             string answer_1 = "";
             string answer_2 = answer;
 
-            SubString(ref answer_1, ref answer_2);
+            SplitAnswer(ref answer_1, ref answer_2);
 
             Transform row_1 = WordPanel.transform.Find("WordRow_2_1");
             Transform row_2 = WordPanel.transform.Find("WordRow_2_2");
@@ -354,7 +354,7 @@ public class MissionPanel : MonoBehaviour
     /// Moves whole words, trailing space included, from the second row to the first until the first
     /// is at least as long or one word remains.
     /// </summary>
-    private void SubString(ref string answer_1, ref string answer_2)
+    private void SplitAnswer(ref string answer_1, ref string answer_2)
     {
         int index = answer_2.IndexOf(' ') + 1;
         
@@ -363,9 +363,7 @@ public class MissionPanel : MonoBehaviour
 
         if (answer_1.Length < answer_2.Length && answer_2.Split(new char[] {' '}).Length > 1)
         {
-            SubString(ref answer_1, ref answer_2);
+            SplitAnswer(ref answer_1, ref answer_2);
         }
-
-        return;
     }
 }

@@ -28,7 +28,7 @@ public class OpenLetter : MonoBehaviour, IPointerClickHandler
 
             if (wordCell.letter == letter) continue;
 
-            wordCell.letter = level.currectAnswer[wordCell.index].ToString().ToUpper();
+            wordCell.letter = letter;
 
             Game.SetWordLeter(wordCell.index, wordCell.letter);
 
@@ -59,10 +59,10 @@ public class OpenLetter : MonoBehaviour, IPointerClickHandler
             // An empty cell had no key, so there is nothing to give back.
             if (indexKeybordCell == -1) break;
 
-            var nextKeyboardCell = level.keybordCells[indexKeybordCell];
-            nextKeyboardCell.isSelected = false;
-            nextKeyboardCell.indexWordCell = -1;
-            keyboard.transform.GetChild(nextKeyboardCell.index).localScale = new Vector3(1f, 1f, 1f);
+            var oldKeyboardCell = level.keybordCells[indexKeybordCell];
+            oldKeyboardCell.isSelected = false;
+            oldKeyboardCell.indexWordCell = -1;
+            keyboard.transform.GetChild(oldKeyboardCell.index).localScale = new Vector3(1f, 1f, 1f);
             break;
         }
 
