@@ -133,7 +133,7 @@ public class CrossPromotion : MonoBehaviour
             UnityWebRequest wwwMain = UnityWebRequest.Post(Config.UrlCrossPromotion + "?app_id=" + Application.identifier, form);
             yield return wwwMain.SendWebRequest();
 
-            if ((wwwMain.isNetworkError || wwwMain.isHttpError))
+            if (wwwMain.isNetworkError || wwwMain.isHttpError)
             {
                 loading = false;
                 Debug.Log(wwwMain.downloadHandler.text);
@@ -160,8 +160,7 @@ public class CrossPromotion : MonoBehaviour
 
                     if (ImageIsLoaded(localPath))
                     {
-                        string URL = "file://" + localPath;
-                        WWW www = new WWW(URL);
+                        WWW www = new WWW("file://" + localPath);
                         yield return www;
 
                         // The 1x1 size is a placeholder; LoadImageIntoTexture resizes the texture
@@ -204,11 +203,7 @@ public class CrossPromotion : MonoBehaviour
                     }
                 }
 
-                if (data.CrossPromos.FindAll((item) =>
-                {
-                    var loaded = true;
-                    return item.loadImage == loaded;
-                }).Count == data.CrossPromos.Count)
+                if (data.CrossPromos.FindAll(item => item.loadImage).Count == data.CrossPromos.Count)
                 {
                     crossPromos = data.CrossPromos;
                     loaded = true;
@@ -232,7 +227,7 @@ public class CrossPromotion : MonoBehaviour
 
         foreach (CrossPromo crossPromo in data.CrossPromos)
         {
-            Texture2D texture = Resources.Load("CrossPromotion/" + System.IO.Path.GetFileNameWithoutExtension(crossPromo.image)) as Texture2D;
+            Texture2D texture = Resources.Load("CrossPromotion/" + Path.GetFileNameWithoutExtension(crossPromo.image)) as Texture2D;
 
             Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2f);
             crossPromo.sprite = sprite;

@@ -28,7 +28,7 @@ public class CustomActions : MonoBehaviour
         // ReadPixels copies from the active render texture, so it must be set first and reset
         // afterwards.
         RenderTexture.active = rt;
-        _screenShot.ReadPixels(new Rect(0, 0, (int)this.size.x, (int)this.size.y), 0, 0);
+        _screenShot.ReadPixels(new Rect(0, 0, (int)size.x, (int)size.y), 0, 0);
         _screenShot.Apply();
         _camera.targetTexture = null;
         RenderTexture.active = null;
@@ -43,7 +43,7 @@ public class CustomActions : MonoBehaviour
         }
         while (File.Exists(screenShotPath));
         byte[] bytes = _screenShot.EncodeToPNG();
-        System.IO.File.WriteAllBytes(screenShotPath, bytes);
+        File.WriteAllBytes(screenShotPath, bytes);
         Destroy(_screenShot);
     }
 
@@ -58,7 +58,7 @@ public class CustomActions : MonoBehaviour
         UnityWebRequest www = UnityWebRequest.Post(Config.UrlCrossPromotion + "?app_id=" + Application.identifier, form);
         yield return www.SendWebRequest();
 
-        if ((www.isNetworkError || www.isHttpError))
+        if (www.isNetworkError || www.isHttpError)
         {
             Debug.Log(www.downloadHandler.text);
         }
@@ -81,7 +81,7 @@ public class CustomActions : MonoBehaviour
                 Directory.CreateDirectory(path);
                 // Saved as content.json so Resources.Load("CrossPromotion/content") finds it as a
                 // TextAsset.
-                System.IO.File.WriteAllText(path + "content.json", json);
+                File.WriteAllText(path + "content.json", json);
 
                 foreach (CrossPromo crossPromo in data.CrossPromos)
                 {
@@ -108,7 +108,7 @@ public class CustomActions : MonoBehaviour
         UnityWebRequest www = UnityWebRequest.Post(Config.UrlStartLevels + "?app_id=" + Application.identifier, form);
         yield return www.SendWebRequest();
 
-        if ((www.isNetworkError || www.isHttpError))
+        if (www.isNetworkError || www.isHttpError)
         {
             Debug.Log(www.downloadHandler.text);
         }
@@ -128,7 +128,7 @@ public class CustomActions : MonoBehaviour
                 }
 
                 Directory.CreateDirectory(path);
-                System.IO.File.WriteAllText(path + "content.json", json);
+                File.WriteAllText(path + "content.json", json);
 
                 foreach (Level level in data.Levels)
                 {

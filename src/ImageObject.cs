@@ -40,17 +40,17 @@ public class ImageObject : MonoBehaviour
         isSave = false;
     }
     
-    public void loadSpriteToObject( Level level, GameObject g ) {
-        loadSpriteImage(level, g);
+    public void loadSpriteToObject( Level level, GameObject target ) {
+        loadSpriteImage(level, target);
     }
 
-    private void loadSpriteImage( Level level, GameObject g ) {
+    private void loadSpriteImage( Level level, GameObject target ) {
         // Only one display load runs at a time; calls made during a load are dropped, not queued.
         if( onloadImage ) return;
-        StartCoroutine(loadSpriteImageHelper(level, g));
+        StartCoroutine(loadSpriteImageHelper(level, target));
     }
 
-    private IEnumerator loadSpriteImageHelper( Level level, GameObject g ) {
+    private IEnumerator loadSpriteImageHelper( Level level, GameObject target ) {
 
         onloadImage = true;
 
@@ -68,7 +68,7 @@ public class ImageObject : MonoBehaviour
 
             Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2);
 
-            g.GetComponent<Image>().sprite = sprite;
+            target.GetComponent<Image>().sprite = sprite;
         }
         else if( !Game.Instance.InternetСonnected ) {
             // Offline with no cached copy, the target keeps its current sprite but is still
@@ -90,13 +90,13 @@ public class ImageObject : MonoBehaviour
                 www.LoadImageIntoTexture(texture);
                 Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2);
 
-                g.GetComponent<Image>().sprite = sprite;
+                target.GetComponent<Image>().sprite = sprite;
             }
             www.Dispose();
         }
 
         // Scale is restored on every path, including failures.
-        g.transform.localScale = new Vector3(1, 1, 1);
+        target.transform.localScale = new Vector3(1, 1, 1);
         onloadImage = false;
     }
 

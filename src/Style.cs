@@ -114,12 +114,12 @@ public class Style : MonoBehaviour
         //Achievements
         var cur = achieve.transform.Find("Button Layer");
         cur.GetComponent<Image>().color = achieveBGColor;
-        cur.transform.Find("Title").GetComponent<Text>().color = achieveTextColor;
-        cur.transform.Find("Description").GetComponent<Text>().color = achieveTextColor;
+        cur.Find("Title").GetComponent<Text>().color = achieveTextColor;
+        cur.Find("Description").GetComponent<Text>().color = achieveTextColor;
         // The medal gets the inactive colour as its default state.
-        cur.transform.Find("Medal").GetComponent<Image>().color = achieveMedalUnactiveColor;
-        cur.transform.Find("Medal").GetComponentInChildren<Text>().color = achieveTextColor;
-        cur = cur.transform.Find("ProgressBar");
+        cur.Find("Medal").GetComponent<Image>().color = achieveMedalUnactiveColor;
+        cur.Find("Medal").GetComponentInChildren<Text>().color = achieveTextColor;
+        cur = cur.Find("ProgressBar");
         cur.Find("Foreground").GetComponent<Image>().color = achieveProgressColor;
         cur.Find("ProgressText").GetComponent<Text>().color = achieveTextColor;
 
@@ -145,9 +145,9 @@ public class Style : MonoBehaviour
                 colors.Add(field.Name+"="+ Regex.Replace(field.GetValue(this).ToString().Split('(', ')')[1], @"\s+", String.Empty));
             }
         }
-        foreach (var field in styleObjects)
+        foreach (var styleObject in styleObjects)
         {
-            colors.Add(field.name + "=" + Regex.Replace(field.color.ToString().Split('(', ')')[1], @"\s+", String.Empty));
+            colors.Add(styleObject.name + "=" + Regex.Replace(styleObject.color.ToString().Split('(', ')')[1], @"\s+", String.Empty));
         }
 
 
@@ -164,7 +164,7 @@ public class Style : MonoBehaviour
         List<string> colors = new List<string> ();
         if (!File.Exists(path + fileName))
         {
-            Debug.LogError("Not found file \"colors\" in \"" + path + "\"");
+            Debug.LogError("Not found file \"" + fileName + "\" in \"" + path + "\"");
             return;
         }
         colors.AddRange(File.ReadAllLines(path + fileName));
@@ -179,11 +179,11 @@ public class Style : MonoBehaviour
             {
                 // Each line must be "name=r,g,b,a". The part before '=' must match a Color field
                 // name or a style object name exactly.
-                var s = item.Split('=');
-                var s1 = s[1].Split(',');
+                var parts = item.Split('=');
+                var rgba = parts[1].Split(',');
                 var inv = System.Globalization.CultureInfo.InvariantCulture;
-                Color c = new Color(float.Parse(s1[0], inv), float.Parse(s1[1], inv), float.Parse(s1[2], inv), float.Parse(s1[3], inv));
-                properties.Add(new Property(s[0],c));
+                Color c = new Color(float.Parse(rgba[0], inv), float.Parse(rgba[1], inv), float.Parse(rgba[2], inv), float.Parse(rgba[3], inv));
+                properties.Add(new Property(parts[0],c));
                 i++;
             }
         }
@@ -217,16 +217,16 @@ public class Style : MonoBehaviour
             }
         }
 
-        foreach (var field in styleObjects)
+        foreach (var styleObject in styleObjects)
         {
-            Property prop = properties.Find(item => item.name == field.name);
+            Property prop = properties.Find(item => item.name == styleObject.name);
             if (prop == null)
             {
-                Debug.LogWarning("Не задан стиль для поля \"" + field.name + "\"");
+                Debug.LogWarning("Не задан стиль для поля \"" + styleObject.name + "\"");
             }
             else
             {
-                field.color = prop.color;
+                styleObject.color = prop.color;
             }
         }
     }
