@@ -42,8 +42,7 @@ public class AchievementsPanel : MonoBehaviour
         Game.DestroyElments(grid.GetComponent<RectTransform>());
 
         foreach ( Achievement achieve in Achievements.Instance.ListAchievements ) {
-            GameObject achiveObj = Instantiate(achievementObj);
-            GameObject newAchieve = GetAchieveObject(achiveObj, achieve);
+            GameObject newAchieve = GetAchieveObject(Instantiate(achievementObj), achieve);
 
             newAchieve.transform.SetParent( grid.GetComponent<RectTransform>(), false );
         }
@@ -67,30 +66,30 @@ public class AchievementsPanel : MonoBehaviour
         // Click is off unless a completed, unclaimed level enables it below.
         buttonLayer.gameObject.GetComponent<AchievementClick>().enabled = false;
 
-        buttonLayer.transform.Find("Title").gameObject.GetComponent<Text>().text = achieve.Name;
+        buttonLayer.Find("Title").gameObject.GetComponent<Text>().text = achieve.Name;
         
         foreach( PrAchLevel prAchLevel in progress.levels ) {
             
             // Find returns null when no level matches the number, and the reads that follow depend
             // on a match.
-            LevelAchievement al = achieve.Levels.Find(item => item.Number == prAchLevel.number);
+            LevelAchievement levelAchievement = achieve.Levels.Find(item => item.Number == prAchLevel.number);
 
-            buttonLayer.Find("Medal").gameObject.GetComponentInChildren<Text>().text = al.Reward.ToString();
-            buttonLayer.Find("Description").gameObject.GetComponent<Text>().text = achieve.Description.Replace("{n}", al.Requirement.ToString());
+            buttonLayer.Find("Medal").gameObject.GetComponentInChildren<Text>().text = levelAchievement.Reward.ToString();
+            buttonLayer.Find("Description").gameObject.GetComponent<Text>().text = achieve.Description.Replace("{n}", levelAchievement.Requirement.ToString());
             
             // Shown progress is capped at the requirement. Example: 12 of 10 shows "10 / 10".
             progressBar.Find("ProgressText").gameObject.GetComponent<Text>().text = (progress.progress
-                >= al.Requirement
-                    ? al.Requirement
-                    : progress.progress).ToString() + " / " + al.Requirement.ToString();
+                >= levelAchievement.Requirement
+                    ? levelAchievement.Requirement
+                    : progress.progress).ToString() + " / " + levelAchievement.Requirement.ToString();
 
             // The fill is not capped, but Image clamps fillAmount to the 0 to 1 range.
-            progressBar.Find("Foreground").gameObject.GetComponent<Image>().fillAmount = (float)progress.progress / (float)al.Requirement;
+            progressBar.Find("Foreground").gameObject.GetComponent<Image>().fillAmount = (float)progress.progress / (float)levelAchievement.Requirement;
 
             buttonLayer.Find("Medal").gameObject.GetComponent<Image>().color = Style.Instance.AchieveMedalUnactiveColor;
-            if( prAchLevel.isComplited && prAchLevel.took == false || !prAchLevel.isComplited ) {
+            if( prAchLevel.isComplited && !prAchLevel.took || !prAchLevel.isComplited ) {
 
-                if( prAchLevel.isComplited == true && prAchLevel.took == false ) {
+                if( prAchLevel.isComplited && !prAchLevel.took ) {
                     buttonLayer.Find("Medal").gameObject.GetComponent<Image>().color = Style.Instance.AchieveMedalActiveColor;
 
                     buttonLayer.gameObject.GetComponent<AchievementClick>().achieveID = achieve.ID;

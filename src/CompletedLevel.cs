@@ -6,16 +6,16 @@ public class CompletedLevel : MonoBehaviour, IPointerClickHandler
 {
     [SerializeField]
     private GameObject reportPanel;
-    public static bool showRaitingQuestion = false;
+    public static bool raitingQuestionShown = false;
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        // The rating panel opens at most once per run, because the flag is static. It also needs
+        // The rating panel opens at most once each time the completed panel is shown. It also needs
         // the game setting on and a level number that is a multiple of periodicityRatingQuestion.
         // With the value 10, that means levels 10, 20 and 30.
-        if (!showRaitingQuestion && Game.Instance.ShowRaitingQuestion && Game.Instance.GetLevel().level % Config.periodicityRatingQuestion == 0)
+        if (!raitingQuestionShown && Game.Instance.ShowRaitingQuestion && Game.Instance.GetLevel().level % Config.periodicityRatingQuestion == 0)
         {
-            showRaitingQuestion = true;
+            raitingQuestionShown = true;
             Params.Instance.RatePanel.SetActive(true);
         }
 

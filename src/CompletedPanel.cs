@@ -12,8 +12,8 @@ public class CompletedPanel : MonoBehaviour
     }
 
     void OnEnable() {
-        // Turns off the rating prompt each time this panel is shown.
-        CompletedLevel.showRaitingQuestion = false;
+        // The rating prompt may be offered again each time this panel is shown.
+        CompletedLevel.raitingQuestionShown = false;
         // The video button is shown only when a rewarded video is already loaded at open time.
         buttonWatchVideo.SetActive(RewardedVideo.Instance.IsLoaded);
     }

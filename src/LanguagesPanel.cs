@@ -50,7 +50,7 @@ public class LanguagesPanel : MonoBehaviour
         // One-second delay before reloading the active scene.
         yield return new WaitForSeconds(1);
 
-        Scene loadedLevel = SceneManager.GetActiveScene();
-        SceneManager.LoadScene(loadedLevel.buildIndex);
+        Scene activeScene = SceneManager.GetActiveScene();
+        SceneManager.LoadScene(activeScene.buildIndex);
     }
 }

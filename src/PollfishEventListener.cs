@@ -28,10 +28,10 @@ public class PollfishEventListener : PollFish
     
         // Time scale is forced every frame from the pause flag, so any other code that changes
         // timeScale is overridden while this object lives.
-        if (ispaused == false) {
+        if (!ispaused) {
             Time.timeScale = 1f;
         }
-        else if (ispaused == true) {
+        else if (ispaused) {
             Time.timeScale = 0f;
         }
     }

@@ -11,7 +11,7 @@ public class ShareOnTwitter : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         // Escaping keeps spaces, '&' and '#' in the share text from breaking the query string.
-        Application.OpenURL("http://twitter.com/intent/tweet?text="
+        Application.OpenURL(ADDRESS + "?text="
             + WWW.EscapeURL(Game.Instance.GetShareText));
     }
 }

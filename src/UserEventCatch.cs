@@ -40,8 +40,6 @@ public class UserEventCatch : MonoBehaviour
                     Messager.Instance.GetDefaultButton()
                 }
             );
-            
-            return;
         }
     }
 
